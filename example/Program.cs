@@ -91,7 +91,7 @@ public static class Program
             : menu.GetComponent<SmothFollow>().enabled ? "SmothFollow" : "none";
         screen += string.Create(CultureInfo.InvariantCulture,
             $"| money {menu.Amounttxt.text} | locks {locks} | {car} {menu.Power.value}/{menu.Braking.value}/{menu.Steering.value} | ");
-        screen += (menu.BtnGo.activeSelf ? "Go" : "Buy " + menu.Cartxt.text) + $" | camera {cameraOn} at {menu.transform.position}";
+        screen += (menu.BtnGo.activeSelf ? "Go" : $"Buy \"{menu.Cartxt.text}\"") + $" | camera {cameraOn} at {menu.transform.position}";
         screen += Handheld.ActivityIndicatorRunning ? " | spinner" : "";
         screen += SceneManager.LoadedScene >= 0 ? " | scene " + SceneManager.LoadedScene : "";
         screen += Application.OpenedURL != null ? " | url " + Application.OpenedURL : "";
