@@ -1,6 +1,6 @@
 // Stands in for the Unity engine's PlayerPrefs: values live in a plain text file, one "key=value"
 // a line, at the path in PLAYERPREFS_PATH (default PlayerPrefs.txt in the working directory). The
-// file is read at first use and written on each change, so a relaunch sees what a run saved.
+// file is read at first use and written when a value changes, so a relaunch sees what a run saved.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -47,8 +47,13 @@ namespace UnityEngine
             Save();
         }
 
+        // Writes the file only when the value changes, as Menu sets "Cars" on every frame.
         static void Set(string key, string value)
         {
+            if (Values.TryGetValue(key, out string stored) && stored == value)
+            {
+                return;
+            }
             Values[key] = value;
             Save();
         }
